@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public class swordcollider : MonoBehaviour 
+{
+	
+	public ParticleSystem pS;
+	private RandomShake accesstheshake;
+	public GameObject cam;
+	
+	void Start() 
+	{
+	
+	}
+
+	void Update() 
+	{
+		// This local hides the pS field, so the field stays whatever was assigned in the
+		// inspector.
+		ParticleSystem pS = GetComponent<ParticleSystem>();
+			
+		accesstheshake = cam.GetComponent<RandomShake>() as RandomShake;
+	}
+	
+	void OnTriggerEnter2D (Collider2D other)
+	{
+		
+		// Hitting either named target shakes the camera and plays the particles; any other
+		// collider is ignored.
+		if(other.gameObject.name == "medium3") 
+		{
+
+			accesstheshake.test = true;
+			pS.Play();
+		}
+		
+		if(other.gameObject.name == "mini1") 
+		{
+
+			accesstheshake.test = true;
+			pS.Play();
+		}
+		}
+
+}
