@@ -3,6 +3,10 @@ using UnityEngine;
 public class move : MonoBehaviour {
 	Animator one;
 	float speed = 1;
+	void Start ()
+	{
+		one = GetComponent<Animator>();
+	}
 	void FixedUpdate () 
 	{
 		if(Input.GetKey(KeyCode.L)){

@@ -54,11 +54,9 @@ public class rigidjump : MonoBehaviour {
 			pad = GameObject.Find ("pad").guiTexture;
 		jf = 700.0f;
 		jumpForce = jf;
-		// gs is assigned 2 only after this line, so the body starts with whatever gs held
-		// beforehand.
-		rigidbody2D.gravityScale = gs;
 		x1 = 0.0f;
 		gs = 2;
+		rigidbody2D.gravityScale = gs;
 		calchorizontal = true;
 		calcvertical = true;
 		isatk = false;

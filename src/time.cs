@@ -14,13 +14,7 @@ public class time : MonoBehaviour
 	
 		timeon = reffbullettime.timeon;
 	
-		// B alone does not stick, since the timeon checks below always set timeScale after it, to
-		// 0.3 or to 1.
-		if(Input.GetKey(KeyCode.B))
-		{
-			Time.timeScale = 0.2f;
-		}
-		// Only one of these two branches runs, so timeScale ends each frame at 0.3 or at 1.
+		// Only one of these two branches runs, so timeScale is 0.3 or 1 unless B is held below.
 		if(timeon)
 		{
 			
@@ -29,6 +23,11 @@ public class time : MonoBehaviour
 		
 		if(!timeon)
 			Time.timeScale = 1f;
+		// B is checked last, so holding it ends the frame at 0.2.
+		if(Input.GetKey(KeyCode.B))
+		{
+			Time.timeScale = 0.2f;
+		}
 	}
 	
 }
