@@ -48,6 +48,13 @@ public class HazardTests : Scene
 		Run (36);
 		Assert.True (go.renderer.enabled);
 		Near (-2, -1, go.rigidbody2D.velocity);
+		Run (108);
+		Assert.True (go.renderer.enabled && go.transform.position.x < 2);
+		Run (10);
+		Near (5, 0, go.transform.position);
+		Assert.False (go.renderer.enabled);
+		Run (60);
+		Near (-2, -1, go.rigidbody2D.velocity);
 		sword.localPosition = new Vector3 (0, -1.5f, 0);
 		Hit (go.transform, "swor");
 		Near (2, 0, go.rigidbody2D.velocity);
@@ -63,13 +70,29 @@ public class HazardTests : Scene
 		Assert.False (go.renderer.enabled);
 		Run (120);
 		Assert.True (go.renderer.enabled);
-		Near (-2, -1, go.rigidbody2D.velocity);
 		Hit (go.transform, "bigboom");
 		Assert.False (go.renderer.enabled);
 		Assert.NotNull (GameObject.Find ("fg"));
 		gui.enabled1 = true;
 		Run ();
 		Assert.Null (GameObject.Find ("fg"));
+	}
+
+	[Theory]
+	[InlineData (0f, 2f, 2f)]
+	[InlineData (-1.5f, 4f, 1f)]
+	[InlineData (-3f, 2f, -2f)]
+	[InlineData (-1.3f, 0f, 0f)]
+	public void J28_SwordHeightBands (float height, float vx, float vy)
+	{
+		dynamic h;
+		GameObject go = Hazard (typeof (asteroid), out h);
+		h.standardx = 100f;
+		h.standardy = 50f;
+		Run ();
+		sword.localPosition = new Vector3 (0, height, 0);
+		Hit (go.transform, "swor");
+		Near (vx, vy, go.rigidbody2D.velocity);
 	}
 
 	[Fact]

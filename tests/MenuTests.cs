@@ -71,13 +71,13 @@ public class MenuTests : Scene
 		PlayerPrefs.SetInt ("activatemastery", 1);
 		PlayerPrefs.SetInt ("firsttime", 1);
 		PlayerPrefs.SetInt ("deathcount", 10);
-		Menu<newmenu> ();
+		newmenu menu = Menu<newmenu> ();
 		Run ();
 		Assert.Equal (0, PlayerPrefs.GetInt ("activatemastery"));
 		Press (0);
-		Press (1);
-		Assert.Equal (1, PlayerPrefs.GetInt ("levelselect"));
-		Assert.Equal ("finalsimple", Application.loadedLevelName);
+		Assert.True (menu.level1.activeSelf && menu.switchon);
+		Press (0);
+		Assert.False (menu.level1.activeSelf || menu.switchon);
 	}
 
 	[Theory]
@@ -85,16 +85,18 @@ public class MenuTests : Scene
 	[InlineData (typeof (newmenu))]
 	public void J1_J2_ButtonsLoadTheirScenes (System.Type type)
 	{
-		string[] scenes = { "finalupgrademenu", "sell123", "credits", "tutorial123" };
-		for (int i = 0; i < scenes.Length; i++) {
+		string[] scenes = { "finalsimple", "finalsimple", "finalsimple", "finalupgrademenu", "sell123", "credits", "tutorial123" };
+		for (int i = 1; i <= scenes.Length; i++) {
 			Engine.Reset ();
 			PlayerPrefs.SetInt ("firsttime", 1);
 			PlayerPrefs.SetInt ("activatemastery", 1);
 			if (type == typeof (mainmenu)) Menu<mainmenu> ();
 			else Menu<newmenu> ();
 			Run ();
-			Press (4 + i);
-			Assert.Equal (scenes[i], Application.loadedLevelName);
+			if (i <= 3) Press (0);
+			Press (i);
+			Assert.Equal (scenes[i - 1], Application.loadedLevelName);
+			Assert.Equal (i <= 3 ? i : 0, PlayerPrefs.GetInt ("levelselect"));
 		}
 	}
 
@@ -136,6 +138,18 @@ public class MenuTests : Scene
 		Assert.Equal ("1350", Text (p.lengthprice1));
 		Assert.Equal ("MAX", Text (p.strprice1));
 		Assert.Equal ("9.99", Text (p.reprice));
+		Levels (0, 0, 0, 0);
+		Assert.Equal ("0.99", Text (p.hpprice));
+	}
+
+	/// <summary>Each dot on (1) or off (0): health, length, strength, revival, then the dual dot.</summary>
+	static string Lit (dotcontroller d)
+	{
+		string lit = "";
+		foreach (var field in typeof (dotcontroller).GetFields ())
+			if (field.FieldType == typeof (GameObject))
+				lit += ((GameObject)field.GetValue (d)).activeSelf ? "1" : "0";
+		return lit;
 	}
 
 	[Fact]
@@ -145,21 +159,12 @@ public class MenuTests : Scene
 		Parts (out d);
 		d.dualdot.SetActive (false);
 		Levels (4, 1, 2, 1);
-		Assert.True (d.healthdot3.activeSelf);
-		Assert.True (d.lengthdot1.activeSelf);
-		Assert.False (d.lengthdot2.activeSelf);
-		Assert.True (d.strdot1.activeSelf);
-		Assert.False (d.strdot2.activeSelf);
-		Assert.False (d.redot1.activeSelf);
-		Assert.False (d.dualdot.activeSelf);
+		Assert.Equal ("111" + "100" + "100" + "000" + "0", Lit (d));
 		PlayerPrefs.SetInt ("isdual", 1);
 		Levels (1, 3, 4, 3);
-		Assert.False (d.healthdot1.activeSelf);
-		Assert.True (d.lengthdot3.activeSelf);
-		Assert.True (d.strdot3.activeSelf);
-		Assert.True (d.redot2.activeSelf);
-		Assert.False (d.redot3.activeSelf);
-		Assert.True (d.dualdot.activeSelf);
+		Assert.Equal ("000" + "111" + "111" + "110" + "1", Lit (d));
+		Levels (0, 0, 0, 0);
+		Assert.Equal ("000" + "111" + "111" + "110" + "1", Lit (d));
 	}
 
 	[Fact]

@@ -91,7 +91,16 @@ public class SFTests : Scene
 		Assert.False (go.renderer.enabled || go.collider2D.enabled);
 		Run (36);
 		Assert.True (go.renderer.enabled && go.collider2D.enabled);
-		Assert.Equal (-2f, go.rigidbody2D.velocity.x, 3);
+		Near (-2, 0, go.rigidbody2D.velocity);
+		Run (108);
+		Assert.True (go.renderer.enabled && go.transform.position.x < 2);
+		Run (10);
+		Near (5, 0, go.transform.position);
+		Assert.False (go.renderer.enabled || go.collider2D.enabled);
+		Run (60);
+		Near (-2, 0, go.rigidbody2D.velocity);
+		Hit (m, "medium3");
+		Assert.False (m.pS.isPlaying);
 		Hit (m, "swor");
 		Assert.Equal (4f, go.rigidbody2D.velocity.x, 3);
 		Assert.True (shared.incbool2 && shared.newhit);
@@ -101,12 +110,6 @@ public class SFTests : Scene
 		Assert.True (m.pS.isPlaying);
 		Hit (m, "collider2");
 		Assert.True (shared.screenflash && shared.hitplayer);
-		Run (120);
-		Assert.Equal (5f, go.transform.position.x, 3);
-		Assert.False (go.renderer.enabled);
-		Run (60);
-		Assert.True (go.renderer.enabled);
-		Assert.True (go.transform.position.x < 5);
 	}
 
 	[Fact]

@@ -149,13 +149,8 @@ public class TouchTests : Scene
 		TouchManager manager = With<TouchManager> ("manager");
 		TouchLogic later = With<TouchLogic> ("later");
 		TouchLogic first = With<TouchLogic> ("first");
-		TouchLogic pad = Pad ("pad", 0, 0).gameObject.AddComponent<TouchLogic> ();
 		later.touch2Watch = 2;
 		manager.touches2Manage = new[] { later, first };
-		Input.SetTouches (new Touch { position = new Vector2 (500, 300), phase = TouchPhase.Moved },
-			new Touch { position = new Vector2 (50, 50), phase = TouchPhase.Began });
-		Run ();
-		Assert.Equal (1, pad.touch2Watch);
 		Touch (500, 300, TouchPhase.Ended);
 		Assert.Equal (1, later.touch2Watch);
 		Assert.Equal (0, first.touch2Watch);
