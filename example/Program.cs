@@ -51,7 +51,7 @@ static class Program
 		Touch (button, TouchPhase.Began);
 		Touch (button, TouchPhase.Ended);
 		Input.SetTouches ();
-		Engine.Frame ();
+		Step ();
 	}
 
 	static int Main ()
@@ -71,7 +71,7 @@ static class Program
 		sound.AddComponent<AudioSource> ();
 		sound.AddComponent<music> ().myMusic = new Object[] { new AudioClip { name = "blank track" } };
 		sound.AddComponent<MyUnitySingleton> ();
-		Engine.Frame ();
+		Step ();
 		System.Console.WriteLine ("Main Menu: first run saved standardx " + PlayerPrefs.GetInt ("standardx") + ", health " + PlayerPrefs.GetInt ("health"));
 
 		Tap (menu.play);

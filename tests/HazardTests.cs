@@ -16,20 +16,12 @@ public class HazardTests : Scene
 		fg = Obj ("fg");
 	}
 
-	/// <summary>A hazard at world x 5 that starts at 1 s and comes back every 3 s.</summary>
 	GameObject Hazard (System.Type type, out dynamic h)
 	{
-		GameObject go = Obj ("hazard", 5, 0);
-		go.AddComponent<Renderer> ();
-		go.AddComponent<BoxCollider2D> ().isTrigger = true;
-		go.AddComponent<Rigidbody2D> ().gravityScale = 0;
-		h = go.AddComponent (type);
-		h.start = 1f;
-		h.frequency = 3f;
-		h.sword = sword;
+		h = Hazard (type, sword);
 		h.gui = gui.gameObject;
 		h.fg = fg;
-		return go;
+		return ((Component)h).gameObject;
 	}
 
 	[Theory]

@@ -100,16 +100,17 @@ public class MenuTests : Scene
 		}
 	}
 
-	static GameObject Parts<T> (out T script) where T : MonoBehaviour
+	/// <summary>The script with an object carrying a TextMesh in each of its GameObject fields.</summary>
+	static T Parts<T> () where T : MonoBehaviour
 	{
-		script = With<T> (typeof (T).Name);
+		T script = With<T> (typeof (T).Name);
 		foreach (var field in typeof (T).GetFields ())
 			if (field.FieldType == typeof (GameObject)) {
 				GameObject part = Obj (field.Name);
 				part.AddComponent<TextMesh> ();
 				field.SetValue (script, part);
 			}
-		return script.gameObject;
+		return script;
 	}
 
 	static string Text (GameObject go) { return go.GetComponent<TextMesh> ().text; }
@@ -126,8 +127,7 @@ public class MenuTests : Scene
 	[Fact]
 	public void J3_ShopPrices ()
 	{
-		prices p;
-		Parts (out p);
+		prices p = Parts<prices> ();
 		Levels (4, 3, 2, 1);
 		Assert.Equal ("MAX", Text (p.hpprice1));
 		Assert.Equal ("MAX", Text (p.lengthprice));
@@ -155,8 +155,7 @@ public class MenuTests : Scene
 	[Fact]
 	public void J4_UpgradeDots ()
 	{
-		dotcontroller d;
-		Parts (out d);
+		dotcontroller d = Parts<dotcontroller> ();
 		d.dualdot.SetActive (false);
 		Levels (4, 1, 2, 1);
 		Assert.Equal ("111" + "100" + "100" + "000" + "0", Lit (d));

@@ -63,22 +63,14 @@ public class SFTests : Scene
 		Assert.Equal (8f, pc.currentSpeed);
 	}
 
-	/// <summary>A hazard at world x 5 that starts at 1 s and comes back every 3 s.</summary>
 	GameObject Hazard<T> (out T script) where T : Component
 	{
-		GameObject go = Obj ("hazard", 5, 0);
-		go.AddComponent<Renderer> ();
-		go.AddComponent<BoxCollider2D> ().isTrigger = true;
-		go.AddComponent<Rigidbody2D> ().gravityScale = 0;
-		script = go.AddComponent<T> ();
-		dynamic h = script;
-		h.start = 1f;
-		h.frequency = 3f;
+		dynamic h = Hazard (typeof (T), sword);
 		h.setspeedx = 100f;
-		h.sword = sword;
 		h.sword2 = sword2;
 		h.bigone = shared.gameObject;
-		return go;
+		script = h;
+		return script.gameObject;
 	}
 
 	[Fact]

@@ -85,6 +85,20 @@ public abstract class Scene
 		return o;
 	}
 
+	/// <summary>A hazard at world x 5, struck by sword, that starts at 1 s and comes back every 3 s.</summary>
+	protected static Component Hazard (System.Type type, Transform sword)
+	{
+		GameObject go = Obj ("hazard", 5, 0);
+		go.AddComponent<Renderer> ();
+		go.AddComponent<BoxCollider2D> ().isTrigger = true;
+		go.AddComponent<Rigidbody2D> ().gravityScale = 0;
+		dynamic h = go.AddComponent (type);
+		h.start = 1f;
+		h.frequency = 3f;
+		h.sword = sword;
+		return h;
+	}
+
 	protected static void Near (float x, float y, Vector3 actual)
 	{
 		Assert.Equal (x, actual.x, 3);

@@ -73,13 +73,13 @@ namespace UnityEngine
 				else { o.destroyed = true; ((Component)o).gameObject.components.Remove ((Component)o); }
 			}
 			doomed.Clear ();
+			if (Application.pendingLevel != null) {
+				Application.loadedLevelName = Application.pendingLevel;
+				Application.pendingLevel = null;
+				foreach (GameObject go in objects.ToArray ())
+					if (go.transform.parent == null && !go.keep) Remove (go);
+			}
 			routines.RemoveAll (r => r.owner.destroyed || r.owner.gameObject.destroyed);
-			if (Application.pendingLevel == null) return;
-			Application.loadedLevelName = Application.pendingLevel;
-			Application.pendingLevel = null;
-			foreach (GameObject go in objects.ToArray ())
-				if (go.transform.parent == null && !go.keep) Remove (go);
-			routines.RemoveAll (r => r.owner.gameObject.destroyed);
 		}
 
 		static void Remove (GameObject go)
@@ -151,7 +151,6 @@ namespace UnityEngine
 		public static float timeScale = 1;
 		public static float fixedDeltaTime = 0.02f;
 		public static float realtimeSinceStartup;
-		public static float time { get { return (float)now; } }
 
 		internal static void Reset () { now = 0; deltaTime = 0; timeScale = 1; fixedDeltaTime = 0.02f; realtimeSinceStartup = 0; }
 		internal static void Advance (float seconds)
@@ -167,7 +166,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
 		public TouchPhase phase { get; set; }
 	}

@@ -7,12 +7,9 @@ namespace UnityEngine
 		public float x, y;
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
 		public static Vector2 zero { get { return new Vector2 (0, 0); } }
-		public float magnitude { get { return (float)System.Math.Sqrt (x * x + y * y); } }
 		public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2 (a.x + b.x, a.y + b.y); }
 		public static Vector2 operator - (Vector2 a, Vector2 b) { return new Vector2 (a.x - b.x, a.y - b.y); }
 		public static Vector2 operator * (Vector2 a, float d) { return new Vector2 (a.x * d, a.y * d); }
-		public static Vector2 operator * (float d, Vector2 a) { return a * d; }
-		public static Vector2 operator / (Vector2 a, float d) { return new Vector2 (a.x / d, a.y / d); }
 		public static implicit operator Vector3 (Vector2 v) { return new Vector3 (v.x, v.y, 0); }
 		public static implicit operator Vector2 (Vector3 v) { return new Vector2 (v.x, v.y); }
 		public override string ToString () { return "(" + x.ToString ("f2") + ", " + y.ToString ("f2") + ")"; }
@@ -22,7 +19,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3 (float x, float y) : this (x, y, 0) { }
 		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
 		public static Vector3 forward { get { return new Vector3 (0, 0, 1); } }
 		public float magnitude { get { return (float)System.Math.Sqrt (x * x + y * y + z * z); } }
@@ -30,9 +26,7 @@ namespace UnityEngine
 		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
-		public static Vector3 operator - (Vector3 a) { return new Vector3 (-a.x, -a.y, -a.z); }
 		public static Vector3 operator * (Vector3 a, float d) { return new Vector3 (a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator * (float d, Vector3 a) { return a * d; }
 		public static Vector3 operator / (Vector3 a, float d) { return new Vector3 (a.x / d, a.y / d, a.z / d); }
 		public override string ToString () { return "(" + x.ToString ("f2") + ", " + y.ToString ("f2") + ", " + z.ToString ("f2") + ")"; }
 	}
@@ -111,7 +105,7 @@ namespace UnityEngine
 		public static float Sign (float f) { return f >= 0 ? 1 : -1; }
 		public static float Abs (float f) { return System.Math.Abs (f); }
 		public static int FloorToInt (float f) { return (int)System.Math.Floor (f); }
-		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
+		static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 
 		// Smooth noise in [0, 1]: random values at whole coordinates, blended with a smoothstep.
 		public static float PerlinNoise (float x, float y)
@@ -122,7 +116,7 @@ namespace UnityEngine
 			float b = Lerp (Hash (ix, iy + 1), Hash (ix + 1, iy + 1), fx);
 			return Lerp (a, b, fy);
 		}
-		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp (t, 0, 1); }
+		static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp (t, 0, 1); }
 		static float Smooth (float t) { return t * t * (3 - 2 * t); }
 		static float Hash (int x, int y)
 		{

@@ -32,7 +32,6 @@ namespace UnityEngine
 			AddComponent<Transform> ();
 			Engine.objects.Add (this);
 		}
-		public GameObject () : this ("New Game Object") { }
 
 		public GameObject gameObject { get { return this; } }
 		public Transform transform { get { return GetComponent<Transform> (); } }
