@@ -122,15 +122,17 @@ static class Program
 		Input.SetKey (KeyCode.K, false);
 		System.Console.WriteLine ("K pressed in the air: newroll playing " + clips.IsPlaying ("newroll") + ", velocity " + body.velocity + ", gravity scale " + body.gravityScale);
 
-		GameObject rock = Obj ("rock", playa.transform.position.x + 3, playa.transform.position.y);
+		// A rock on the level's top, 3 units ahead, moved left by its own rockscroll as the scene sets it.
+		GameObject rock = Obj ("rock", playa.transform.position.x + 3, 0);
 		rock.AddComponent<BoxCollider2D> ();
 		rock.AddComponent<Renderer> ();
-		Rigidbody2D rockBody = rock.AddComponent<Rigidbody2D> ();
-		rockBody.gravityScale = 0;
-		rockBody.velocity = new Vector2 (-30, body.velocity.y);
-		Vector2 before = body.velocity;
-		Frames (0.2f);
-		System.Console.WriteLine ("rock reached the player: box velocity " + before + " -> " + body.velocity + ", rock collider on " + rock.collider2D.enabled);
+		rockscroll scroll = rock.AddComponent<rockscroll> ();
+		scroll.box = rock;
+		scroll.speed = new Vector2 (20, 0);
+		// finalcollider pushes by (-500, -500): its x part is printed, as the host's floor meets the y part.
+		float before = body.velocity.x;
+		for (float t = 0; t < 1 && rock.collider2D.enabled; t += 1 / 60f) Step ();
+		System.Console.WriteLine ("rock, moved by rockscroll, reached the player at x " + rock.transform.position.x.ToString ("f2") + ": finalcollider's push took the box's x velocity from " + before.ToString ("f2") + " to " + body.velocity.x.ToString ("f2") + "; rock collider on " + rock.collider2D.enabled + ", renderer on " + rock.renderer.enabled);
 		Frames (1);
 		System.Console.WriteLine ("after 1 s more: timeScale " + Time.timeScale + ", music object still there: " + (GameObject.Find ("music") != null));
 		return 0;

@@ -147,6 +147,9 @@ public class itest : MonoBehaviour {
 						isroll = true;
 						isjump = false;
 						isatk = false;
+						animation.Stop("newrun");
+						animation.Play("newroll");
+						animation.CrossFadeQueued("newrun");
 					}
 					if (swipeDistVertical > 30.0f && changey > 0){
 						particleon = 1f;

@@ -1,6 +1,8 @@
 // Replacement for the touch-tracking base class that the game carried (TouchLogic), written from
-// its subclass TouchManager: each frame it goes through the touches, a touch that begins on this
-// object's GUITexture becomes the watched one, and a touch that ends sends OnTouchEndedAnywhere.
+// its subclass TouchManager: each frame it goes through the touches from the last to the first, a
+// touch that begins on this object's GUITexture becomes the watched one, and a touch that ends
+// sends OnTouchEndedAnywhere. Going backwards, an index that TouchManager moves down for one ended
+// touch is still right for the ended touches before it.
 using UnityEngine;
 
 public class TouchLogic : MonoBehaviour {
@@ -8,7 +10,7 @@ public class TouchLogic : MonoBehaviour {
 	public int currTouch;
 
 	void Update () {
-		for (int i = 0; i < Input.touchCount; i++) {
+		for (int i = Input.touchCount - 1; i >= 0; i--) {
 			currTouch = i;
 			Touch touch = Input.GetTouch (i);
 			if (touch.phase == TouchPhase.Began && guiTexture != null && guiTexture.HitTest (touch.position))

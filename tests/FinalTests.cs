@@ -22,6 +22,7 @@ public class FinalTests : Scene
 		anim = skele.AddComponent<animate> ();
 		anim.playa = playa;
 		player = anim.player = Obj ("player");
+		player.transform.parent = playa.transform;
 		player.AddComponent<BoxCollider2D> ().isTrigger = true;
 		player.AddComponent<finalcollider> ().box = playa;
 		Run ();
@@ -80,11 +81,13 @@ public class FinalTests : Scene
 	[Fact]
 	public void J21_Hits ()
 	{
-		GameObject rock = Obj ("rock", 2, 0);
+		// A rock with no body of its own, moved by rockscroll, meets the player, whose body is on playa.
+		GameObject rock = Obj ("rock", 1.5f, 0);
 		rock.AddComponent<BoxCollider2D> ();
 		rock.AddComponent<Renderer> ();
-		rock.AddComponent<Rigidbody2D> ().velocity = new Vector2 (-60, 0);
-		rock.rigidbody2D.gravityScale = 0;
+		rockscroll scroll = rock.AddComponent<rockscroll> ();
+		scroll.box = rock;
+		scroll.speed = new Vector2 (60, 0);
 		Run (2);
 		Near (-10, -10, body.velocity);
 		Assert.False (rock.collider2D.enabled || rock.renderer.enabled);

@@ -164,7 +164,10 @@ public class SFTests : Scene
 		count.gameObject.AddComponent<TextMesh> ();
 		count.manager = manager.gameObject;
 
+		// As the scene sets it: the game starts 3 seconds in.
+		manager.secondlifetimer = 3f;
 		Run (60);
+		Assert.Equal ("2.0", Text (count));
 		Assert.Equal ("0.00", Text (score));
 		Assert.Equal ("x 1.0", Text (stars.multiplier.transform));
 		Assert.Equal ("1", Text (stars));
@@ -172,19 +175,19 @@ public class SFTests : Scene
 		Run ();
 		Assert.Equal ("2", Text (stars));
 		Assert.False (shared.incbool2);
-		manager.isgame = true;
-		manager.secondlifetimer = 3.14159f;
+		Run (89);
+		Assert.Equal ("0.5", Text (count));
+		Assert.Equal ("0.00", Text (score));
+		Assert.False (manager.isgame);
 		Run (60);
-		Assert.Equal ("1.00", Text (score));
-		Assert.Equal ("3.1", Text (count));
+		Assert.Equal ("0.0", Text (count));
+		Assert.InRange (score.timer, 0.45f, 0.55f);
+		Run (600);
+		Assert.Equal ("x 1.2", Text (stars.multiplier.transform));
 		stars.multipliervalue = 1.5f;
 		stars.starscore1 = 7;
 		Run ();
 		Assert.Equal ("10", Text (shown));
-		manager.isgame = false;
-		Run (600);
-		Assert.Equal ("1.02", Text (score));
-		Assert.Equal ("x 1.5", Text (stars.multiplier.transform));
 	}
 
 	[Fact]

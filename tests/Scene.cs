@@ -135,6 +135,8 @@ public abstract class Scene
 			Pad ("pad2", 200, 0);
 			Pad ("timepad", 400, 0);
 			Pad ("back", 600, 0);
+			Pad ("up", 0, 200);
+			Pad ("forward", 200, 200);
 			playa = mobile.playa = Obj ("playa");
 			skele = mobile.skele = Obj ("skele");
 			trail = With<MeleeWeaponTrail> ("swordscript");

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J13-J18: touch controls. Pads: pad at pixel 0, pad2 at 200, timepad at 400, back at 600.</summary>
+/// <summary>J13-J18: touch controls. Pads: pad at pixel 0, pad2 at 200, timepad at 400, back at 600, up and forward above.</summary>
 public class TouchTests : Scene
 {
 	[Fact]
@@ -55,7 +55,7 @@ public class TouchTests : Scene
 	}
 
 	[Fact]
-	public void J15_SwipeSliceAndCharge ()
+	public void J15_SwipeSliceRollAndCharge ()
 	{
 		Pad ("pad", 0, 0);
 		GameObject go = Obj ("skele");
@@ -67,6 +67,10 @@ public class TouchTests : Scene
 		Touch (30, 50, TouchPhase.Ended);
 		Assert.True (go.animation.IsPlaying ("newslice2"));
 		Assert.False (go.animation.IsPlaying ("newslice"));
+		Touch (50, 90, TouchPhase.Began);
+		Touch (50, 40, TouchPhase.Moved);
+		Assert.True (go.animation.IsPlaying ("newroll"));
+		Touch (50, 40, TouchPhase.Ended);
 		Touch (50, 10, TouchPhase.Began);
 		Touch (50, 60, TouchPhase.Moved, 30);
 		Assert.Equal (0.5f, swipe.x1, 3);
@@ -154,5 +158,11 @@ public class TouchTests : Scene
 		Touch (500, 300, TouchPhase.Ended);
 		Assert.Equal (1, later.touch2Watch);
 		Assert.Equal (0, first.touch2Watch);
+
+		// Touches 0 and 1 end in one frame: the watched touch 2 becomes touch 0.
+		later.touch2Watch = 2;
+		Input.SetTouches (new Touch { phase = TouchPhase.Ended }, new Touch { phase = TouchPhase.Ended }, new Touch ());
+		Run ();
+		Assert.Equal (0, later.touch2Watch);
 	}
 }

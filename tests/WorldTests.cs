@@ -4,11 +4,20 @@ using Xunit;
 /// <summary>J33-J42: the world, effects and keys.</summary>
 public class WorldTests : Scene
 {
+	/// <summary>hrass3's controls over its pads: up at pixel 0, back at 200, forward at 400.</summary>
+	static controls Controls ()
+	{
+		Pad ("up", 0, 0);
+		Pad ("back", 200, 0);
+		Pad ("forward", 400, 0);
+		return With<controls> ("hrass3");
+	}
+
 	[Fact]
 	public void J33_ScrollingBackground ()
 	{
 		MainCamera ();
-		controls input = With<controls> ("hrass3");
+		controls input = Controls ();
 		GameObject bg = Obj ("background");
 		scrollingscript scroll = bg.AddComponent<scrollingscript> ();
 		scroll.box = bg;
@@ -18,16 +27,17 @@ public class WorldTests : Scene
 			parts[i] = With<Renderer> ("part" + i, 10 - 11 * i).transform;
 			parts[i].parent = bg.transform;
 		}
-		Run ();
+		Touch (300, 300, TouchPhase.Began);
+		Assert.Equal (0f, input.upinput + input.backinput + input.forwardinput);
+		Input.SetTouches ();
 		Assert.Equal (31f, parts[2].position.x - parts[0].position.x, 3);
 		Assert.Equal (-0.1f, bg.transform.position.x, 3);
 		Run (60);
 		Assert.Equal (-6.1f, bg.transform.position.x, 3);
-		input.forwardinput = 1;
-		Run (60);
+		Touch (450, 50, TouchPhase.Stationary, 60);
 		Assert.True (scroll.speed.x > 6);
 		float fast = scroll.tempspeed;
-		input.forwardinput = 0;
+		Input.SetTouches ();
 		Run (2);
 		Assert.Equal (6f, scroll.speed.x);
 		Assert.True (scroll.tempspeed < fast);
@@ -169,7 +179,7 @@ public class WorldTests : Scene
 	[Fact]
 	public void J41_CharacterJump ()
 	{
-		controls input = With<controls> ("hrass3");
+		Controls ();
 		GameObject ground = Obj ("ground", 0, -2);
 		ground.AddComponent<BoxCollider> ().size = new Vector3 (10, 1, 1);
 		GameObject player = Obj ("player", 0, -0.5f);
@@ -177,15 +187,22 @@ public class WorldTests : Scene
 		newjump jumper = player.AddComponent<newjump> ();
 		Run ();
 		Assert.True (body.isGrounded);
-		input.upinput = 1;
-		Run (12);
-		Assert.Equal (20f, jumper.gravity);
-		Assert.True (player.transform.position.y > 0);
-		input.upinput = 0;
-		Run (120);
-		Assert.True (body.isGrounded);
-		Assert.Equal (-0.5f, player.transform.position.y, 3);
-		Assert.Equal (40f, jumper.gravity);
+		// A tap on "up", then up held for 12 frames: the hold lightens gravity and jumps higher.
+		float[] peak = { -0.5f, -0.5f };
+		int[] held = { 1, 12 };
+		for (int i = 0; i < 2; i++) {
+			Touch (50, 50, TouchPhase.Stationary, held[i]);
+			Assert.Equal (held[i] > 6 ? 20f : 40f, jumper.gravity);
+			Input.SetTouches ();
+			for (int f = 0; f < 120; f++) {
+				Run ();
+				peak[i] = System.Math.Max (peak[i], player.transform.position.y);
+			}
+			Assert.True (body.isGrounded);
+			Assert.Equal (-0.5f, player.transform.position.y, 3);
+			Assert.Equal (40f, jumper.gravity);
+		}
+		Assert.True (peak[1] > peak[0] && peak[0] > -0.5f);
 	}
 
 	[Fact]

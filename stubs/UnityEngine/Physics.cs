@@ -1,5 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): 2D bodies, colliders and triggers, and the 3D ray
-// casts and character controller that the game calls. No collision response.
+// casts and character controller that the game calls. No collision response. A trigger pair needs
+// a Rigidbody2D on one side: a collider's own, or the nearest on a parent, as Unity attaches child
+// colliders.
 // Nothing here is Unity's code; see shared/ENGINE.md.
 using System.Collections.Generic;
 
@@ -80,7 +82,7 @@ namespace UnityEngine
 				for (int j = i + 1; j < all.Count; j++) {
 					Collider2D a = all[i], b = all[j];
 					if (a.gameObject == b.gameObject || !(a.isTrigger || b.isTrigger)) continue;
-					if (a.rigidbody2D == null && b.rigidbody2D == null) continue;
+					if (Body (a) == null && Body (b) == null) continue;
 					if (a.Overlaps (b)) now.Add ((a, b));
 				}
 			foreach (var pair in now)
@@ -88,6 +90,14 @@ namespace UnityEngine
 			foreach (var pair in touching)
 				if (!now.Contains (pair)) Tell (pair, "OnTriggerExit2D");
 			touching = now;
+		}
+
+		// The body that a collider belongs to: its object's own, or the nearest on a parent.
+		static Rigidbody2D Body (Collider2D c)
+		{
+			for (Transform t = c.transform; t != null; t = t.parent)
+				if (t.rigidbody2D != null) return t.rigidbody2D;
+			return null;
 		}
 
 		static void Tell ((Collider2D, Collider2D) pair, string message)
