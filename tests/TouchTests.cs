@@ -161,7 +161,7 @@ public class TouchTests : Scene
 
 		// Touches 0 and 1 end in one frame: the watched touch 2 becomes touch 0.
 		later.touch2Watch = 2;
-		Input.SetTouches (new Touch { phase = TouchPhase.Ended }, new Touch { phase = TouchPhase.Ended }, new Touch ());
+		Input.SetTouches (new Touch { phase = TouchPhase.Ended }, new Touch { phase = TouchPhase.Ended }, new Touch { phase = TouchPhase.Stationary });
 		Run ();
 		Assert.Equal (0, later.touch2Watch);
 	}
