@@ -20,6 +20,7 @@ public class PlayerController : MonoBehaviour {
 
 	public PlayerPhysics playerPhysics;
 	GUITexture pad2;
+	public int pad2finger = -1;
     public bool doublejump;
 	public bool once2;
 	public float x2;
@@ -81,10 +82,12 @@ public class PlayerController : MonoBehaviour {
 		}
 		for (int i = 0; i < Input.touchCount; ++i) {
 			Touch touch = Input.touches[i];
-			if(pad2.HitTest(touch.position))
+			// A finger that began on pad2 and slides off still releases when it lifts.
+			if(pad2.HitTest(touch.position) || (touch.fingerId == pad2finger && (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)))
 			{
 				if(touch.phase == TouchPhase.Began)
 				{
+					pad2finger = touch.fingerId;
 
 					// Double jump is tested before the grounded jump, so one touch start can set
 					// both didjump and diddouble.
@@ -132,8 +135,9 @@ public class PlayerController : MonoBehaviour {
 					isheld = true;
 
                 }
-					if ((touch.phase == TouchPhase.Ended))
+					if ((touch.phase == TouchPhase.Ended) || (touch.phase == TouchPhase.Canceled))
 					{
+						pad2finger = -1;
 						
 						
 						// Releasing after the first jump arms the double jump and resets the hold

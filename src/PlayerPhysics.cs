@@ -41,21 +41,21 @@ public class PlayerPhysics : MonoBehaviour {
 				Debug.DrawRay(ray.origin,ray.direction);
 
 				// Ray length is the vertical distance of this move, so only surfaces reached this
-				// frame count.
+				// frame count; a later ray that hits is nearer, since the move is already cut short.
 				if(Physics.Raycast(ray, out hit, Mathf.Abs(deltaY) ,collisionMask)){
 					float dist = Vector3.Distance(ray.origin, hit.point);
 
 					if (dist > skin) {
-						// The move is cut short near the hit, with the skin added to the result.
-						deltaY = dist * dir + skin;
+						// The move is cut short the skin's width before the hit.
+						deltaY = dist * dir - skin * dir;
 					}
 					else{
 						deltaY = 0;
 
 					}
 					grounded = true;
-					// The first ray that hits sets the move; the other rays are not cast.
-					break;
+					// Once the move is cut to nothing, the other rays are not cast.
+					if (deltaY == 0) break;
 				}
 
 			}

@@ -48,10 +48,11 @@ public class SFaccessmediums : MonoBehaviour {
 
 	IEnumerator Whatever(){
 
-		
+		midhit = true;
 		Time.timeScale = .1f;
 		yield return new WaitForSeconds(.02f);
 		Time.timeScale = 1;
+		midhit = false;
 
 	}
 
@@ -59,9 +60,8 @@ public class SFaccessmediums : MonoBehaviour {
 	void Update () {
 
 
-		// Set every frame, so the slowdowns are overwritten on the next Update unless gamespeed
-		// matches.
-		Time.timeScale = gamespeed;
+		// Set every frame except during a slowdown, which midhit marks.
+		if (!midhit) Time.timeScale = gamespeed;
 		if (PlayerPrefs.GetInt("getrandom") == 0){
 			
 			// Picks a target hit count from 20 to 49 once; getrandom keeps it across sessions.

@@ -118,8 +118,7 @@ public class SFdrifters : MonoBehaviour {
 			transform.position = new Vector3 (x1, y1, z1);
 
 			rigidbody2D.velocity = new Vector2 (0, 0);
-			// An all-zero Quaternion is not the identity rotation.
-			transform.rotation = new Quaternion (0, 0, 0, 0);
+			transform.rotation = Quaternion.identity;
 		vis = 0;
 
 		}
@@ -148,7 +147,7 @@ public class SFdrifters : MonoBehaviour {
 			transform.position = new Vector3 (x1, y1, z1);
 
 			rigidbody2D.velocity = new Vector2 (0, 0);
-			transform.rotation = new Quaternion (0, 0, 0, 0);
+			transform.rotation = Quaternion.identity;
 			// vis is cleared only after the wait.
 			yield return new WaitForSeconds(frequency);
 		vis = 0;

@@ -170,7 +170,7 @@ public class SFmediums : MonoBehaviour
 			rigidbody2D.gravityScale = 0.0f;
 			transform.position = new Vector3(x1,y1,z1);
 			rigidbody2D.velocity = new Vector2(0.0f,0.0f);
-			transform.rotation = new Quaternion(0.0f,0.0f,0.0f,0.0f);
+			transform.rotation = Quaternion.identity;
 			
 			vis = 0.0f;
 			
@@ -218,7 +218,7 @@ public class SFmediums : MonoBehaviour
 			rigidbody2D.gravityScale = 0.0f;
 			transform.position = new Vector3(x1,y1,z1);
 			rigidbody2D.velocity = new Vector2(0.0f,0.0f);
-			transform.rotation = new Quaternion(0.0f,0.0f,0.0f,0.0f);
+			transform.rotation = Quaternion.identity;
 			
 			yield return new WaitForSeconds(frequency);
 			vis = 0.0f;

@@ -91,8 +91,7 @@ velocityy = rigidbody2D.velocity.y;
 					rigidbody2D.gravityScale = 0;		
 					transform.position = new Vector3 (x1, y1, z1);
 				rigidbody2D.velocity = new Vector2(0, 0);
-				// An all-zero quaternion is not a unit rotation.
-				transform.rotation = new Quaternion(0,0,0,0);
+				transform.rotation = Quaternion.identity;
 						vis = 0;
 						}
 	}
@@ -113,7 +112,7 @@ velocityy = rigidbody2D.velocity.y;
 					rigidbody2D.gravityScale = 0;
 					transform.position = new Vector3 (x1, y1, z1);
 				rigidbody2D.velocity = new Vector2(0, 0);
-				transform.rotation = new Quaternion(0,0,0,0);
+				transform.rotation = Quaternion.identity;
 						yield return new WaitForSeconds(frequency);
 						vis = 0;
 				}

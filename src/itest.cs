@@ -29,6 +29,7 @@ public class itest : MonoBehaviour {
 	public float deltatime;
 	public float xxx;
 	public Vector2 startPos;
+	public int padfinger = -1;
 	public Vector2 pos1;
 	public float changey;
 	public bool isjump;
@@ -104,14 +105,15 @@ public class itest : MonoBehaviour {
 		for (int i = 0; i < Input.touchCount; ++i) {
 			Touch t = Input.touches[i];
 			// Only touches currently over pad are handled. A finger that slides off stops updating
-			// the swipe.
-			if(pad.HitTest( t.position))
+			// the swipe, but its release or cancel still ends it.
+			if(pad.HitTest( t.position) || (t.fingerId == padfinger && (t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled)))
 			{
 				switch(t.phase)
 				{
 					//  Get initial finger position
 				case TouchPhase.Began:
 					startPos = t.position;
+					padfinger = t.fingerId;
 					break;
 				// Stationary falls through to Moved, so a finger held still keeps being measured
 				// and keeps charging x1.
@@ -165,6 +167,7 @@ public class itest : MonoBehaviour {
 					break;
 				// Release finishes the gesture. It clears every distance, sign and lock so the
 				// next touch starts fresh.
+				case TouchPhase.Canceled:
 				case TouchPhase.Ended:
 					
 					if (isroll){
@@ -190,6 +193,7 @@ public class itest : MonoBehaviour {
 					calcvertical = true;
 					calchorizontal = true;
 						particleon = 0;
+					padfinger = -1;
 					break;
 				}
 			}

@@ -93,7 +93,7 @@ velocityy = rigidbody2D.velocity.y;
 					rigidbody2D.gravityScale = 0;		
 					transform.position = new Vector3 (x1, y1, z1);
 				rigidbody2D.velocity = new Vector2(0, 0);
-				transform.rotation = new Quaternion(0,0,0,0);
+				transform.rotation = Quaternion.identity;
 						vis = 0;
 						}
 
@@ -114,7 +114,7 @@ velocityy = rigidbody2D.velocity.y;
 				rigidbody2D.gravityScale = 0;
 					transform.position = new Vector3 (x1, y1, z1);
 				rigidbody2D.velocity = new Vector2(0, 0);
-				transform.rotation = new Quaternion(0,0,0,0);
+				transform.rotation = Quaternion.identity;
 						yield return new WaitForSeconds(frequency);
 						vis = 0;
 				}

@@ -13,7 +13,7 @@ public class move : MonoBehaviour {
 			speed = 2;	
 		}
 		// Speed is 2 while L is held and returns to 1 on release.
-		if(Input.GetKeyUp(KeyCode.L)){
+		if(!Input.GetKey(KeyCode.L)){
 			speed = 1;	
 		}
 		one.SetFloat("speed", speed);	

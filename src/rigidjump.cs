@@ -29,6 +29,7 @@ public class rigidjump : MonoBehaviour {
 	public float deltatime;
 	public float xxx;
 	public Vector2 startPos;
+	public int padfinger = -1;
 	public Vector2 pos1;
 	public float changey;
 	public bool isjump;
@@ -99,13 +100,15 @@ public class rigidjump : MonoBehaviour {
 		jump accessjump = player.GetComponent<jump> ();
 				for (int i = 0; i < Input.touchCount; ++i) {
 					Touch t = Input.touches[i];
-					if(pad.HitTest( t.position))
+					// A finger that began on pad and slides off still ends the swipe when it lifts.
+					if(pad.HitTest( t.position) || (t.fingerId == padfinger && (t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled)))
 					{
 						switch(t.phase)
 						{
 							//  Get initial finger position
 						case TouchPhase.Began:
 							startPos = t.position;
+							padfinger = t.fingerId;
 							break;
 						// Stationary falls through to Moved, so a finger held still keeps charging
 						// the jump.
@@ -154,6 +157,7 @@ public class rigidjump : MonoBehaviour {
 							break;
 						// Release fires the pending slice or jump, then clears all swipe state and
 						// unlocks both axes.
+						case TouchPhase.Canceled:
 						case TouchPhase.Ended:
 							
 							if (isroll){
@@ -181,6 +185,7 @@ public class rigidjump : MonoBehaviour {
 							calcvertical = true;
 							calchorizontal = true;
 							particleon = 0;
+							padfinger = -1;
 							break;
 						}
 					}

@@ -91,6 +91,7 @@ public class scrollingscript : MonoBehaviour
 		if(forwardinput == 1 && backinput == 0)
 		{
 			boo = 2f;
+			randomnum = 0;
 
 			speed.x = tempspeed;
 			number = tempnumber;
@@ -120,7 +121,7 @@ public class scrollingscript : MonoBehaviour
 		}
 			
 			// Without forward input tempspeed drops by an amount that keeps increasing, since
-			// randomnum only ever grows.
+			// randomnum grows from 0 again after each forward press.
 			if(boo == 1)
 			{
 			

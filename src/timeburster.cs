@@ -172,7 +172,12 @@ public class timeburster : MonoBehaviour
          	if(timepad.HitTest(Input.GetTouch(i).position))
         	{
 				released = false;
-				endit = false;
+				// A new press clears the drag release and marks where the drag is measured from.
+				if(Input.GetTouch(i).phase == TouchPhase.Began)
+				{
+					endit = false;
+					startPos = touch.position;
+				}
 				// Holding still on the pad winds up the slice: newslice blends in on the ground,
 				// while in the air the run stops and overheadswing plays.
 				if(Input.GetTouch(i).phase == TouchPhase.Stationary)
@@ -229,9 +234,7 @@ public class timeburster : MonoBehaviour
 				
 				if(Input.GetTouch(i).phase == TouchPhase.Moved)
 				{
-					// startPos is set to the current position just before the distances are
-					// measured, so xx1 and yy1 come out as zero here.
-					startPos = touch.position;
+					// The distances are measured from where the touch began on the pad.
 			
 					float xx1;
 					float yy1;
@@ -240,8 +243,9 @@ public class timeburster : MonoBehaviour
 					yy1 = (new Vector3(0, touch.position.x, 0)-new Vector3(0, startPos.x, 0)).magnitude;
 
 					// A drag past 30 pixels on either axis releases the swing early and sets
-					// endit, so the later Ended phase does not release it a second time.
-					if(xx1 > 30 || yy1 > 30) {
+					// endit, so neither the rest of the drag nor the later Ended phase releases it
+					// a second time.
+					if((xx1 > 30 || yy1 > 30) && endit == false) {
 						endit = true;
 						timeon = false;
 						reffswordscript.Emit = true;

@@ -47,6 +47,7 @@ public class touchanimate : MonoBehaviour
 	public Vector2 startPos;
 	public Vector2 pos1;
 	public Vector2 pad2startPos;
+	public int pad2finger = -1;
 	public Vector2 pad2pos1;
 	public float changey;
 	public bool isjump;
@@ -176,8 +177,8 @@ public class touchanimate : MonoBehaviour
     	{
         	Touch touch = Input.touches[i]; 
 			// pad2 reads swipes as movement: distances are taken from where the touch began on the
-			// pad.
-			if(pad2.HitTest(touch.position))
+			// pad. A finger that slides off still ends the swipe when it lifts.
+			if(pad2.HitTest(touch.position) || (touch.fingerId == pad2finger && (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)))
 			{
 				//retrieve the start pos of the swipe
 				switch(touch.phase)
@@ -186,6 +187,7 @@ public class touchanimate : MonoBehaviour
 					case TouchPhase.Began:
 					{
 						pad2startPos = touch.position;
+						pad2finger = touch.fingerId;
 			
 					break;
 					}
@@ -299,6 +301,7 @@ public class touchanimate : MonoBehaviour
 					}
 					
 					//it has ended!
+					case TouchPhase.Canceled:
 					case TouchPhase.Ended:
 					{
 						calcback = true;
@@ -314,6 +317,7 @@ public class touchanimate : MonoBehaviour
 						x1 = 0f;
 						movingback = false;
 						movingforward = false;
+						pad2finger = -1;
 						break;
 					}
 				
@@ -327,7 +331,12 @@ public class touchanimate : MonoBehaviour
         	{
 				
 				released = false;
-				endit = false;
+				// A new press clears the drag release and marks where the drag is measured from.
+				if(Input.GetTouch(i).phase == TouchPhase.Began)
+				{
+					endit = false;
+					startPos = touch.position;
+				}
 				if(Input.GetTouch(i).phase == TouchPhase.Stationary)
 				{
 					if(grounded == true)
@@ -378,9 +387,7 @@ public class touchanimate : MonoBehaviour
 				
 				if(Input.GetTouch(i).phase == TouchPhase.Moved)
 				{
-					// startPos is overwritten with the current position first, so both distances
-					// below are zero.
-					startPos = touch.position;
+					// Both distances are measured from where the touch began on the pad.
 			
 					float xx1;
 					float yy1;
@@ -388,7 +395,7 @@ public class touchanimate : MonoBehaviour
 					xx1 = (new Vector3(0, touch.position.y, 0)-new Vector3(0, startPos.y, 0)).magnitude;
 					yy1 = (new Vector3(0, touch.position.x, 0)-new Vector3(0, startPos.x, 0)).magnitude;
 
-					if(xx1 > 30 || yy1 > 30) {
+					if((xx1 > 30 || yy1 > 30) && endit == false) {
 						endit = true;
 						timeon = false;
 						reffswordscript.Emit = true;

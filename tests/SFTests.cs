@@ -42,16 +42,21 @@ public class SFTests : Scene
 		Assert.True (pc.transform.position.y > 2);
 		Key (KeyCode.W, true);
 		Assert.Equal (15 - 45 / 60f, pc.amountToMove.y, 3);
+		// A step 0.05 above the ground under the right edge: the player lands on it, a skin above.
+		Obj ("step", 0.5f, -0.85f).AddComponent<BoxCollider> ().size = new Vector3 (0.4f, 0.8f, 1);
 		Key (KeyCode.W, false, 120);
 		Assert.True (pc.playerPhysics.grounded);
-		Assert.Equal (0f, pc.transform.position.y, 1);
+		Assert.Equal (0.055f, pc.transform.position.y, 3);
 
 		skele.animation.Stop ("jump");
 		Touch (250, 50, TouchPhase.Began);
 		Touch (250, 50, TouchPhase.Stationary);
 		Assert.True (pc.didjump && skele.animation.IsPlaying ("jump"));
 		Assert.False (skele.GetComponent<SFtouchanimate> ().dojump1);
-		Touch (250, 50, TouchPhase.Ended);
+		// Lifted after sliding off pad2, the jump still arms the double jump.
+		Touch (250, 150, TouchPhase.Moved);
+		Touch (250, 150, TouchPhase.Ended);
+		Assert.True (pc.doublejump);
 		Input.SetTouches ();
 		Run (60);
 		pc.targetSpeed = 8;
@@ -61,6 +66,15 @@ public class SFTests : Scene
 		Assert.Equal (8f, pc.currentSpeed);
 		Run ();
 		Assert.Equal (8f, pc.currentSpeed);
+		// A ceiling 1.5 up stops the jump a skin below it.
+		Obj ("ceiling", 0, 2).AddComponent<BoxCollider> ().size = new Vector3 (400, 1, 1);
+		Input.SetKey (KeyCode.W, true);
+		float top = 0;
+		for (int f = 0; f < 30; f++) {
+			Run ();
+			top = System.Math.Max (top, pc.transform.position.y);
+		}
+		Assert.Equal (0.995f, top, 3);
 	}
 
 	GameObject Hazard<T> (out T script) where T : Component
@@ -121,7 +135,7 @@ public class SFTests : Scene
 		Run ();
 		Hit (d, "dual");
 		Near (-8 + 3, 0.8f, go.rigidbody2D.velocity);
-		Run (120);
+		Run (135); // the hits slow time to 0.1 for a few frames
 		Assert.Equal (5f, go.transform.position.x, 3);
 	}
 
@@ -133,7 +147,10 @@ public class SFTests : Scene
 		Assert.InRange (target, 20, 49);
 		PlayerPrefs.SetInt ("hitcount", target - 2);
 		shared.newhit = true;
-		Run ();
+		Run (2);
+		Assert.Equal (0.1f, Time.timeScale);
+		Run (15);
+		Assert.Equal (1f, Time.timeScale);
 		Assert.Equal (target - 1, PlayerPrefs.GetInt ("hitcount"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("activatepresents"));
 		shared.newhit = true;

@@ -14,7 +14,10 @@ public class TouchTests : Scene
 		float x = p.playa.transform.position.x;
 		Touch (250, 50, TouchPhase.Stationary, 60);
 		Assert.Equal (x + 3, p.playa.transform.position.x, 3);
-		Touch (250, 50, TouchPhase.Ended);
+		// The finger slides off pad2 and lifts there: the swipe still ends.
+		Touch (250, 150, TouchPhase.Moved);
+		Touch (250, 150, TouchPhase.Ended);
+		Assert.False (p.touch.movingforward);
 		Swipe (290, 50, 250, 50, 60);
 		Assert.Equal (x, p.playa.transform.position.x, 1);
 
@@ -30,6 +33,13 @@ public class TouchTests : Scene
 		Assert.True (p.Playing ("newslice"));
 		Touch (50, 50, TouchPhase.Ended);
 		Assert.True (p.Playing ("newslice2") && p.trail.Emit);
+		// In the air a drag releases the swing once; the lift does not release it again.
+		p.ojump.grounded = false;
+		Touch (10, 50, TouchPhase.Began);
+		Touch (10, 50, TouchPhase.Stationary);
+		Touch (50, 50, TouchPhase.Moved);
+		Touch (50, 50, TouchPhase.Ended);
+		Assert.True (p.Playing ("overheadswing3") && !p.Playing ("overheadswing2"));
 	}
 
 	[Fact]
@@ -52,6 +62,13 @@ public class TouchTests : Scene
 		Touch (450, 50, TouchPhase.Ended);
 		Assert.True (go.animation.IsPlaying ("overheadswing2"));
 		Assert.False (go.animation.IsPlaying ("newslice2"));
+		// A drag of 40 pixels releases the swing early, and the lift does not release it again.
+		Touch (410, 50, TouchPhase.Began);
+		Touch (410, 50, TouchPhase.Stationary);
+		Touch (450, 50, TouchPhase.Moved);
+		Touch (450, 50, TouchPhase.Ended);
+		Assert.True (go.animation.IsPlaying ("overheadswing3"));
+		Assert.False (go.animation.IsPlaying ("overheadswing2"));
 	}
 
 	[Fact]
@@ -75,6 +92,14 @@ public class TouchTests : Scene
 		Touch (50, 60, TouchPhase.Moved, 30);
 		Assert.Equal (0.5f, swipe.x1, 3);
 		Assert.True (swipe.isjump);
+		// Lifted after sliding off the pad, or cancelled: the gesture ends all the same.
+		Touch (50, 150, TouchPhase.Moved);
+		Touch (50, 150, TouchPhase.Ended);
+		Assert.False (swipe.isjump);
+		Touch (90, 50, TouchPhase.Began);
+		Touch (30, 50, TouchPhase.Moved);
+		Touch (30, 50, TouchPhase.Canceled);
+		Assert.True (!swipe.isatk && swipe.calcvertical);
 	}
 
 	static jump JumpScene (out rigidjump charge)
@@ -105,6 +130,11 @@ public class TouchTests : Scene
 		Touch (50, 60, TouchPhase.Ended);
 		Assert.Equal ((600 + 5 * x1) * 0.02f, j.rigidbody2D.velocity.y, 3);
 		Assert.Equal (0f, charge.x1);
+		// A charge lifted off the pad is released all the same.
+		Touch (50, 10, TouchPhase.Began);
+		Touch (50, 60, TouchPhase.Moved);
+		Touch (50, 160, TouchPhase.Ended);
+		Assert.False (charge.isjump);
 	}
 
 	[Theory]

@@ -41,6 +41,14 @@ public class WorldTests : Scene
 		Run (2);
 		Assert.Equal (6f, scroll.speed.x);
 		Assert.True (scroll.tempspeed < fast);
+		// Pressed and released again and again, forward never scrolls slower than at rest.
+		for (int i = 0; i < 5; i++) {
+			Touch (450, 50, TouchPhase.Stationary);
+			Assert.True (scroll.speed.x >= 6);
+			Touch (450, 50, TouchPhase.Stationary, 59);
+			Input.SetTouches ();
+			Run (60);
+		}
 	}
 
 	[Fact]
