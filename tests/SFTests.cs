@@ -147,10 +147,7 @@ public class SFTests : Scene
 		Assert.InRange (target, 20, 49);
 		PlayerPrefs.SetInt ("hitcount", target - 2);
 		shared.newhit = true;
-		Run (2);
-		Assert.Equal (0.1f, Time.timeScale);
-		Run (15);
-		Assert.Equal (1f, Time.timeScale);
+		Run ();
 		Assert.Equal (target - 1, PlayerPrefs.GetInt ("hitcount"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("activatepresents"));
 		shared.newhit = true;

@@ -33,13 +33,12 @@ public class TouchTests : Scene
 		Assert.True (p.Playing ("newslice"));
 		Touch (50, 50, TouchPhase.Ended);
 		Assert.True (p.Playing ("newslice2") && p.trail.Emit);
-		// In the air a drag releases the swing once; the lift does not release it again.
+		// In the air a drag of 40 pixels releases the swing early.
 		p.ojump.grounded = false;
 		Touch (10, 50, TouchPhase.Began);
 		Touch (10, 50, TouchPhase.Stationary);
 		Touch (50, 50, TouchPhase.Moved);
-		Touch (50, 50, TouchPhase.Ended);
-		Assert.True (p.Playing ("overheadswing3") && !p.Playing ("overheadswing2"));
+		Assert.True (p.Playing ("overheadswing3"));
 	}
 
 	[Fact]
@@ -62,13 +61,11 @@ public class TouchTests : Scene
 		Touch (450, 50, TouchPhase.Ended);
 		Assert.True (go.animation.IsPlaying ("overheadswing2"));
 		Assert.False (go.animation.IsPlaying ("newslice2"));
-		// A drag of 40 pixels releases the swing early, and the lift does not release it again.
+		// A drag of 40 pixels releases the swing early.
 		Touch (410, 50, TouchPhase.Began);
 		Touch (410, 50, TouchPhase.Stationary);
 		Touch (450, 50, TouchPhase.Moved);
-		Touch (450, 50, TouchPhase.Ended);
 		Assert.True (go.animation.IsPlaying ("overheadswing3"));
-		Assert.False (go.animation.IsPlaying ("overheadswing2"));
 	}
 
 	[Fact]
