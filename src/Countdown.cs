@@ -16,6 +16,6 @@ public class Countdown : MonoBehaviour
 				accessmanager = manager.GetComponent<SFingamemanager> ();
 				timer = accessmanager.secondlifetimer;
 				// Shows the timer with one decimal, for example 3.14159 as "3.1".
-				GetComponent<TextMesh> ().text = "" + timer.ToString ("f1");
+				GetComponent<TextMesh> ().text = timer.ToString ("f1");
 		}
 }

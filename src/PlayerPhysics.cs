@@ -25,7 +25,7 @@ public class PlayerPhysics : MonoBehaviour {
 	public void Move(Vector2 moveAmount){
 			float deltaY = moveAmount.y;
 			float deltaX = moveAmount.x;
-			Vector2 p = (Vector2)transform.position;
+			Vector2 p = transform.position;
 
 			// grounded means a vertical ray hit this move, including a hit going upward.
 			grounded = false; 

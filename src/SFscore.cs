@@ -28,6 +28,6 @@ public class SFscore : MonoBehaviour
 		}
 		
 		// Shown with two decimals, e.g. "12.35".
-		GetComponent<TextMesh>().text = string.Empty + timer.ToString("f2");
+		GetComponent<TextMesh>().text = timer.ToString("f2");
 	}
 }

@@ -40,7 +40,7 @@ public class SFstars : MonoBehaviour
 	{
 		// The call from Start brings the shown score to 1.
 		starscore1++;
-		GetComponent<TextMesh>().text = string.Empty + starscore1;
+		GetComponent<TextMesh>().text = starscore1.ToString();
 		
 		// Clearing the shared flag makes each hit add only one point.
 		accessbigone2.incbool2 = false;

@@ -124,7 +124,7 @@ public class mainmenu : MonoBehaviour {
 				RaycastHit2D touchRay = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(myTouch.position), Vector2.zero);
 				
 				if(touchRay){
-					if(touchRay.collider.name.ToString() == "play") {
+					if(touchRay.collider.name == "play") {
 						//if at the start, state is off
 						if(switchon) {
 							if(!didswitch) {
@@ -149,7 +149,7 @@ public class mainmenu : MonoBehaviour {
 				
 				if(touchRay) {
 					
-					if(touchRay.collider.name.ToString() == "play") {
+					if(touchRay.collider.name == "play") {
 						sound1 = true;
 						
 						if(!switchon) {
@@ -165,7 +165,7 @@ public class mainmenu : MonoBehaviour {
 						}
 					}
 					
-					if(touchRay.collider.name.ToString() == "upgrades") {
+					if(touchRay.collider.name == "upgrades") {
 						sound1 = true;
 						
 						loading1.SetActive(true);
@@ -184,7 +184,7 @@ public class mainmenu : MonoBehaviour {
 					
 					
 					
-					if(touchRay.collider.name.ToString() == "1") {
+					if(touchRay.collider.name == "1") {
 						
 						sound1 = true;
 						loading1.SetActive(true);
@@ -204,7 +204,7 @@ public class mainmenu : MonoBehaviour {
 						
 					}
 					
-					if(touchRay.collider.name.ToString() == "2") {
+					if(touchRay.collider.name == "2") {
 						
 						sound1 = true;
 						PlayerPrefs.SetInt ("levelselect", 2);
@@ -222,7 +222,7 @@ public class mainmenu : MonoBehaviour {
 						
 					}
 					
-					if(touchRay.collider.name.ToString() == "3") {
+					if(touchRay.collider.name == "3") {
 						
 						sound1 = true;
 						PlayerPrefs.SetInt ("levelselect", 3);
@@ -239,21 +239,21 @@ public class mainmenu : MonoBehaviour {
 						
 					}
 					
-					if(touchRay.collider.name.ToString() == "mastery") {
+					if(touchRay.collider.name == "mastery") {
 						
 						sound1 = true;
 						Application.LoadLevel("sell123");
 						
 					}
 					
-					if(touchRay.collider.name.ToString() == "credits") {
+					if(touchRay.collider.name == "credits") {
 						
 						sound1 = true;
 						Application.LoadLevel("credits");
 						
 					}
 					
-					if(touchRay.collider.name.ToString() == "tutorial") {
+					if(touchRay.collider.name == "tutorial") {
 						
 						sound1 = true;
 						loading1.SetActive(true);

@@ -96,7 +96,7 @@ public class newmenu : MonoBehaviour {
 				RaycastHit2D touchRay = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(myTouch.position), Vector2.zero);
 				
 				if(touchRay){
-					if(touchRay.collider.name.ToString() == "play") {
+					if(touchRay.collider.name == "play") {
 						//if at the start, state is off
 						if(switchon) {
 							if(!didswitch) {
@@ -119,7 +119,7 @@ public class newmenu : MonoBehaviour {
 				
 				if(touchRay) {
 					
-					if(touchRay.collider.name.ToString() == "play") {
+					if(touchRay.collider.name == "play") {
 						if(!switchon) {
 							level1.SetActive(true);
 							level2.SetActive(true);
@@ -135,12 +135,12 @@ public class newmenu : MonoBehaviour {
 					
 					// Upgrades, mastery, credits and tutorial load at once, without hiding buttons
 					// or showing the loading image.
-					if(touchRay.collider.name.ToString() == "upgrades") {
+					if(touchRay.collider.name == "upgrades") {
 						
 						Application.LoadLevel("finalupgrademenu");
 					}
 					
-					if(touchRay.collider.name.ToString() == "1") {
+					if(touchRay.collider.name == "1") {
 						
 						loading1.SetActive(true);
 						play.SetActive(false);
@@ -155,7 +155,7 @@ public class newmenu : MonoBehaviour {
 						Application.LoadLevel("finalsimple");
 					}
 					
-					if(touchRay.collider.name.ToString() == "2") {
+					if(touchRay.collider.name == "2") {
 						
 						PlayerPrefs.SetInt ("levelselect", 2);
 						loading1.SetActive(true);
@@ -169,7 +169,7 @@ public class newmenu : MonoBehaviour {
 						Application.LoadLevel("finalsimple");
 					}
 					
-					if(touchRay.collider.name.ToString() == "3") {
+					if(touchRay.collider.name == "3") {
 						
 						PlayerPrefs.SetInt ("levelselect", 3);
 						loading1.SetActive(true);
@@ -183,17 +183,17 @@ public class newmenu : MonoBehaviour {
 						Application.LoadLevel("finalsimple");
 					}
 					
-					if(touchRay.collider.name.ToString() == "mastery") {
+					if(touchRay.collider.name == "mastery") {
 						
 						Application.LoadLevel("sell123");
 					}
 					
-					if(touchRay.collider.name.ToString() == "credits") {
+					if(touchRay.collider.name == "credits") {
 						
 						Application.LoadLevel("credits");
 					}
 					
-					if(touchRay.collider.name.ToString() == "tutorial") {
+					if(touchRay.collider.name == "tutorial") {
 						
 						Application.LoadLevel("tutorial123");
 					}

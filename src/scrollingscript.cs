@@ -80,7 +80,7 @@ public class scrollingscript : MonoBehaviour
 	{		
 		GameObject hrs3 = GameObject.Find("hrass3");
 		
-		controls reffconts = hrs3.GetComponent<controls>() as controls;
+		controls reffconts = hrs3.GetComponent<controls>();
 		
 		forwardinput = reffconts.forwardinput;
 		backinput = reffconts.backinput;

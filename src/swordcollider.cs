@@ -18,7 +18,7 @@ public class swordcollider : MonoBehaviour
 		// inspector.
 		ParticleSystem pS = GetComponent<ParticleSystem>();
 			
-		accesstheshake = cam.GetComponent<RandomShake>() as RandomShake;
+		accesstheshake = cam.GetComponent<RandomShake>();
 	}
 	
 	void OnTriggerEnter2D (Collider2D other)

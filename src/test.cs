@@ -93,9 +93,9 @@ public class test : MonoBehaviour
 	}
 	void Update() 
 	{
-		Ojump reffojump = player.GetComponent<Ojump>() as Ojump;
-		Otime reffotime = player.GetComponent<Otime>() as Otime;
-		MeleeWeaponTrail reffswordscript = swordscript.GetComponent<MeleeWeaponTrail>() as MeleeWeaponTrail;
+		Ojump reffojump = player.GetComponent<Ojump>();
+		Otime reffotime = player.GetComponent<Otime>();
+		MeleeWeaponTrail reffswordscript = swordscript.GetComponent<MeleeWeaponTrail>();
 		grounded = reffojump.grounded;
 		
 		isfast = reffotime.isfast;

@@ -10,7 +10,7 @@ public class time : MonoBehaviour
 	void Update() 
 	{
 		
-		bullettime reffbullettime = back1.GetComponent<bullettime>() as bullettime;
+		bullettime reffbullettime = back1.GetComponent<bullettime>();
 	
 		timeon = reffbullettime.timeon;
 	

@@ -140,8 +140,8 @@ public class timeburster : MonoBehaviour
 	
 	void Update() 
 	{
-		Ojump reffojump = playa3.GetComponent<Ojump>() as Ojump;
-		MeleeWeaponTrail reffswordscript = swordscript.GetComponent<MeleeWeaponTrail>() as MeleeWeaponTrail;
+		Ojump reffojump = playa3.GetComponent<Ojump>();
+		MeleeWeaponTrail reffswordscript = swordscript.GetComponent<MeleeWeaponTrail>();
 		// Grounded state is copied from Ojump every frame, so any local change to it lasts only
 		// until the next Update.
 		grounded = reffojump.grounded;

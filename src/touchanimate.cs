@@ -137,8 +137,8 @@ public class touchanimate : MonoBehaviour
 	
 	void Update() 
 	{
-		Ojump reffojump = playa3.GetComponent<Ojump>() as Ojump;
-		MeleeWeaponTrail reffswordscript = swordscript.GetComponent<MeleeWeaponTrail>() as MeleeWeaponTrail;
+		Ojump reffojump = playa3.GetComponent<Ojump>();
+		MeleeWeaponTrail reffswordscript = swordscript.GetComponent<MeleeWeaponTrail>();
 		grounded = reffojump.grounded;
 		if(!animation.IsPlaying("newslice2") && !animation.IsPlaying("overheadswing2")) {
 			reffswordscript.Emit = false;
