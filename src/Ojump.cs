@@ -11,7 +11,7 @@ public class Ojump : MonoBehaviour {
 	public float x1;
 	public float boost;
 	public float forwardForce;
-	private touchanimate accesstouchnanimate;
+	private touchanimate accesstouchanimate;
 	private test accesstest;
 	public GameObject skele;
 	public bool grounded;
@@ -31,10 +31,10 @@ public class Ojump : MonoBehaviour {
 	void Update () {
 		mobileornot accessmobile = empty.GetComponent<mobileornot> ();
 		ismobile = accessmobile.ismobile;
-		accesstouchnanimate = skele.GetComponent<touchanimate> ();
+		accesstouchanimate = skele.GetComponent<touchanimate> ();
 		accesstest = skele.GetComponent<test> ();
 		if (ismobile) {
-						x1 = accesstouchnanimate.x1;
+						x1 = accesstouchanimate.x1;
 				}
 		if (!ismobile) {
 			x1 = accesstest.x1;

@@ -36,7 +36,7 @@ public class SFaccessmediums : MonoBehaviour {
 	/// Brief slowdown at 0.1 time scale; WaitForSeconds runs on scaled time, so it lasts longer in
 	/// real time.
 	/// </summary>
-	IEnumerator Whatever1(){
+	IEnumerator LongHitSlowdown(){
 
 	
 		midhit = true;
@@ -46,7 +46,7 @@ public class SFaccessmediums : MonoBehaviour {
 		midhit = false;
 	}
 
-	IEnumerator Whatever(){
+	IEnumerator HitSlowdown(){
 
 		midhit = true;
 		Time.timeScale = .1f;
@@ -74,7 +74,7 @@ public class SFaccessmediums : MonoBehaviour {
 		if (newhit == true){
 
 			playsound = true;
-			StartCoroutine(Whatever ());
+			StartCoroutine(HitSlowdown ());
 			PlayerPrefs.SetInt("hitcount", PlayerPrefs.GetInt("hitcount") + 1);
 			newhit = false;
 		

@@ -21,10 +21,10 @@ public class bullettime : MonoBehaviour {
 			if (startcount){
 				timelength += Time.deltaTime;
 				}
-			touchanimate accesstouchnanimate = skele.GetComponent<touchanimate> ();
+			touchanimate accesstouchanimate = skele.GetComponent<touchanimate> ();
 			// timeon is copied before touches are read, so a touch shows up here only on the next
 			// frame.
-			timeon = accesstouchnanimate.timeon;
+			timeon = accesstouchanimate.timeon;
 		for (int i = 0; i < Input.touchCount; ++i) {
 			Touch t = Input.touches[i];
 			if(back.HitTest(Input.GetTouch(i).position))
@@ -33,7 +33,7 @@ public class bullettime : MonoBehaviour {
 				// Only Began counts, so one touch sets timeon once however long it is held.
 				if (Input.GetTouch (i).phase == TouchPhase.Began)
 				{
-						accesstouchnanimate.timeon = true;
+						accesstouchanimate.timeon = true;
 						
 				}
 				}

@@ -17,8 +17,8 @@ public class jump : MonoBehaviour {
 		
 		// Update is called once per frame
 		void Update () {
-			rigidjump accessOjump = player.GetComponent<rigidjump> ();
-			x1 = accessOjump.x1;
+			rigidjump accessrigidjump = player.GetComponent<rigidjump> ();
+			x1 = accessrigidjump.x1;
 		}
 		/// <summary>
 		/// Tiers by hold time. Between 0.0001 and 0.1 it is 700 with gravity 4. Between 0.1 and 0.5

@@ -1,11 +1,11 @@
 using UnityEngine;
 
 public class move : MonoBehaviour {
-	Animator one;
+	Animator animator;
 	float speed = 1;
 	void Start ()
 	{
-		one = GetComponent<Animator>();
+		animator = GetComponent<Animator>();
 	}
 	void FixedUpdate () 
 	{
@@ -16,6 +16,6 @@ public class move : MonoBehaviour {
 		if(!Input.GetKey(KeyCode.L)){
 			speed = 1;	
 		}
-		one.SetFloat("speed", speed);	
+		animator.SetFloat("speed", speed);	
 	}
 }

@@ -236,16 +236,16 @@ public class timeburster : MonoBehaviour
 				{
 					// The distances are measured from where the touch began on the pad.
 			
-					float xx1;
-					float yy1;
+					float dragVertical;
+					float dragHorizontal;
 						
-					xx1 = (new Vector3(0, touch.position.y, 0)-new Vector3(0, startPos.y, 0)).magnitude;
-					yy1 = (new Vector3(0, touch.position.x, 0)-new Vector3(0, startPos.x, 0)).magnitude;
+					dragVertical = (new Vector3(0, touch.position.y, 0)-new Vector3(0, startPos.y, 0)).magnitude;
+					dragHorizontal = (new Vector3(0, touch.position.x, 0)-new Vector3(0, startPos.x, 0)).magnitude;
 
 					// A drag past 30 pixels on either axis releases the swing early and sets
 					// endit, so neither the rest of the drag nor the later Ended phase releases it
 					// a second time.
-					if((xx1 > 30 || yy1 > 30) && endit == false) {
+					if((dragVertical > 30 || dragHorizontal > 30) && endit == false) {
 						endit = true;
 						timeon = false;
 						reffswordscript.Emit = true;

@@ -389,13 +389,13 @@ public class touchanimate : MonoBehaviour
 				{
 					// Both distances are measured from where the touch began on the pad.
 			
-					float xx1;
-					float yy1;
+					float dragVertical;
+					float dragHorizontal;
 						
-					xx1 = (new Vector3(0, touch.position.y, 0)-new Vector3(0, startPos.y, 0)).magnitude;
-					yy1 = (new Vector3(0, touch.position.x, 0)-new Vector3(0, startPos.x, 0)).magnitude;
+					dragVertical = (new Vector3(0, touch.position.y, 0)-new Vector3(0, startPos.y, 0)).magnitude;
+					dragHorizontal = (new Vector3(0, touch.position.x, 0)-new Vector3(0, startPos.x, 0)).magnitude;
 
-					if((xx1 > 30 || yy1 > 30) && endit == false) {
+					if((dragVertical > 30 || dragHorizontal > 30) && endit == false) {
 						endit = true;
 						timeon = false;
 						reffswordscript.Emit = true;
