@@ -65,7 +65,6 @@ public class Origidjump : MonoBehaviour {
 		isroll = false;
 		particleon = 0;
 		animator = player1.GetComponent<Animator>();
-		BoxCollider b = player.collider as BoxCollider;
 		}
 			/// <summary>
 			/// The exit object "nn" loads the main menu and stores 2 under "unlocked". Landing on

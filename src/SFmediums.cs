@@ -102,9 +102,6 @@ public class SFmediums : MonoBehaviour
 	void Update ()
 	{
 		
-		ParticleSystem pS = GetComponent<ParticleSystem>();
-		
-		
 		timer+= Time.deltaTime;
 		
 		if(timer >0.0f && timer <20.0f)
@@ -164,7 +161,6 @@ public class SFmediums : MonoBehaviour
 			renderer.enabled = false;
 			transform.rigidbody2D.Sleep();
 			transform.collider2D.enabled = false;
-			transform.collider2D.enabled = false;
 			
 		
 			rigidbody2D.gravityScale = 0.0f;
@@ -183,9 +179,6 @@ public class SFmediums : MonoBehaviour
 		while(true)
 		{
 			renderer.enabled = true;
-			
-			
-			transform.collider2D.enabled = true;
 			
 			
 			transform.collider2D.enabled = true;
@@ -210,8 +203,6 @@ public class SFmediums : MonoBehaviour
 			
 			transform.rigidbody2D.Sleep();
 			renderer.enabled = false;
-			
-			transform.collider2D.enabled = false;
 			
 			transform.collider2D.enabled = false;
 			

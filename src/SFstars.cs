@@ -55,8 +55,6 @@ public class SFstars : MonoBehaviour
 		SFingamemanager accessmanager = manager.GetComponent<SFingamemanager>();
 		
 		
-		ParticleSystem pS = GetComponent<ParticleSystem>();
-		
 		accessbigone2 = bigone2.GetComponent<SFaccessmediums>();
 		
 		incbool2 = accessbigone2.incbool2;

@@ -26,7 +26,6 @@ public class bullettime : MonoBehaviour {
 			// frame.
 			timeon = accesstouchanimate.timeon;
 		for (int i = 0; i < Input.touchCount; ++i) {
-			Touch t = Input.touches[i];
 			if(back.HitTest(Input.GetTouch(i).position))
 			{
 				

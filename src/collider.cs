@@ -25,7 +25,6 @@ public class collider : MonoBehaviour {
 			if (other.gameObject.name == "rock"){
 				box.rigidbody2D.AddForce(new Vector2(-200,-200));
 				other.collider2D.enabled = false;
-				other.collider2D.enabled = false;
 				other.renderer.enabled = false;
 			}
 		}

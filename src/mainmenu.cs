@@ -176,7 +176,6 @@ public class mainmenu : MonoBehaviour {
 						tutorial.SetActive(false);
 						upgrade.SetActive(false);
 						mastery.SetActive(false);
-						upgrade.SetActive(false);
 						// Everything but the loading image is hidden before the scene change.
 						Application.LoadLevel("finalupgrademenu");
 						
@@ -195,7 +194,6 @@ public class mainmenu : MonoBehaviour {
 						tutorial.SetActive(false);
 						upgrade.SetActive(false);
 						mastery.SetActive(false);
-						upgrade.SetActive(false);
 						// All three levels load the same finalsimple scene and differ only in the
 						// saved levelselect value.
 						PlayerPrefs.SetInt ("levelselect", 1);
@@ -216,7 +214,6 @@ public class mainmenu : MonoBehaviour {
 						tutorial.SetActive(false);
 						upgrade.SetActive(false);
 						mastery.SetActive(false);
-						upgrade.SetActive(false);
 						Application.LoadLevel("finalsimple");
 						
 						
@@ -234,7 +231,6 @@ public class mainmenu : MonoBehaviour {
 						tutorial.SetActive(false);
 						upgrade.SetActive(false);
 						mastery.SetActive(false);
-						upgrade.SetActive(false);
 						Application.LoadLevel("finalsimple");
 						
 					}
@@ -264,7 +260,6 @@ public class mainmenu : MonoBehaviour {
 						tutorial.SetActive(false);
 						upgrade.SetActive(false);
 						mastery.SetActive(false);
-						upgrade.SetActive(false);
 						Application.LoadLevel("tutorial123");
 						
 					}

@@ -66,7 +66,6 @@ public class mediums : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-touchanimate skelescript = skele.GetComponent<touchanimate>();
 accesstest = skele.GetComponent<test>();
 
 		if (ismobile){

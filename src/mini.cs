@@ -68,7 +68,6 @@ public class mini : MonoBehaviour {
 		// Mobile state is read every frame from the empty object.
 		mobileornot mobscript = this.empty.GetComponent<mobileornot>();
 		ismobile = mobscript.ismobile;
-		touchanimate skelescript = skele.GetComponent<touchanimate>();
 		test accesstest = skele.GetComponent<test>();
 		if (ismobile){
 			

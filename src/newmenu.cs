@@ -149,7 +149,6 @@ public class newmenu : MonoBehaviour {
 						level3.SetActive(false);
 						upgrade.SetActive(false);
 						mastery.SetActive(false);
-						upgrade.SetActive(false);
 						// All three levels load finalsimple and differ only in levelselect.
 						PlayerPrefs.SetInt ("levelselect", 1);
 						Application.LoadLevel("finalsimple");
@@ -165,7 +164,6 @@ public class newmenu : MonoBehaviour {
 						level3.SetActive(false);
 						upgrade.SetActive(false);
 						mastery.SetActive(false);
-						upgrade.SetActive(false);
 						Application.LoadLevel("finalsimple");
 					}
 					
@@ -179,7 +177,6 @@ public class newmenu : MonoBehaviour {
 						level3.SetActive(false);
 						upgrade.SetActive(false);
 						mastery.SetActive(false);
-						upgrade.SetActive(false);
 						Application.LoadLevel("finalsimple");
 					}
 					

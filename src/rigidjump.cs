@@ -66,7 +66,6 @@ public class rigidjump : MonoBehaviour {
 		particleon = 0;
 		
 		animator = player1.GetComponent<Animator>();
-		BoxCollider b = player.collider as BoxCollider;
 	}
 		/// <summary>
 		/// The exit object "nn" loads the main menu and stores 2 under "unlocked". Landing on

@@ -11,7 +11,6 @@ public class sellswordcollider : MonoBehaviour {
 	
 		// Update is called once per frame
 		void Update () {
-		ParticleSystem particles = GetComponent<ParticleSystem>();
 	}
 			/// <summary>
 			/// Touching "medium3" sets hit2 and plays pS. Nothing in this class clears hit2, so it

@@ -14,10 +14,6 @@ public class swordcollider : MonoBehaviour
 
 	void Update() 
 	{
-		// This local hides the pS field, so the field stays whatever was assigned in the
-		// inspector.
-		ParticleSystem pS = GetComponent<ParticleSystem>();
-			
 		accesstheshake = cam.GetComponent<RandomShake>();
 	}
 	
